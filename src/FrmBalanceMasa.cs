@@ -143,7 +143,7 @@ namespace _BalancedeMasa
                 decimal aux42 = Convert.ToDecimal(txtrAli.Text) - Convert.ToDecimal(txtrPer.Text);
                 string Frsal = String.Format("{0:#,#0.0}", aux42);
                 txtrSal.Text = Frsal;
-                decimal t2 = 1 / (Convert.ToDecimal(txtDBOSob.Text) / 100);
+                decimal t2 = 1 / (Convert.ToDecimal(txtSolTot.Text) / 100);
                 decimal t3 = Convert.ToDecimal(txtSolTotLodDig.Text) / (Convert.ToDecimal(txtSolTotLod.Text) / 100);
                 decimal t4 = 1 / (Convert.ToDecimal(txtSolTotLod.Text) / 100);
                 decimal denominador = t2 - t4;
@@ -154,7 +154,7 @@ namespace _BalancedeMasa
                 decimal aux43 = Convert.ToDecimal(txtSolTotLodDig.Text) - Convert.ToDecimal(txtDisCauSob.Text);
                 string FSolDig = String.Format("{0:#,#0.0}", aux43);
                 txtSolDig.Text = FSolDig;
-                decimal aux44 = Convert.ToDecimal(txtDisCauSob.Text) / (Convert.ToDecimal(txtDBOSob.Text) / 100 * 1000);
+                decimal aux44 = Convert.ToDecimal(txtDisCauSob.Text) / (Convert.ToDecimal(txtSolTot.Text) / 100 * 1000);
                 string FcauSob = String.Format("{0:#,#0.0}", aux44);
                 txtCauSob.Text = FcauSob;
                 decimal aux45 = Convert.ToDecimal(txtSolDig.Text) / (Convert.ToDecimal(txtSolTotLod.Text) / 100 * 1000);
@@ -164,7 +164,7 @@ namespace _BalancedeMasa
                 decimal aux46 = Convert.ToDecimal(txtCauRecCab.Text) * (Convert.ToDecimal(nudDBOSob.Value) / 1000);
                 string FCauRecDBO = String.Format("{0:#,#0.0}", aux46);
                 txtCauRecDBO.Text = FCauRecDBO;
-                decimal aux47 = Convert.ToDecimal(txtCauRecCab.Text) * (Convert.ToDecimal(nudDBOSob.Value) / 1000);
+                decimal aux47 = Convert.ToDecimal(txtCauRecCab.Text) * (Convert.ToDecimal(nudSolTot.Value) / 1000);
                 string FCauRecSol = String.Format("{0:#,#0.0}", aux47);
                 txtCauRecSol.Text = FCauRecSol;
                 decimal aux48 = Convert.ToDecimal(txtSolDig.Text) * (Convert.ToDecimal(nudCapSol.Value) / 100);
