@@ -16,8 +16,8 @@ namespace _BalancedeMasa
                     txtCauMed.Focus();
                 }
                 decimal aux1 = Convert.ToDecimal(txtCauMed.Text) * (Convert.ToDecimal(nudDBOAflu.Value) / 1000);
-                string FCauMed = String.Format("{0:#,#0.0}", aux1);
-                txtDBOAfl.Text = FCauMed;
+                string FDBOAfl = String.Format("{0:#,#0.0}", aux1);
+                txtDBOAfl.Text = FDBOAfl;
                 decimal aux2 = Convert.ToDecimal(txtCauMed.Text) * (Convert.ToDecimal(nudAflSolSus.Value) / 1000);
                 string FSolSusAfl = String.Format("{0:#,#0.0}", aux2);
                 txtSolSusAfl.Text = FSolSusAfl;
@@ -43,8 +43,8 @@ namespace _BalancedeMasa
                 string FSolSusVolEli = String.Format("{0:#,#0.0}", aux9);
                 txtSolSusVolEli.Text = FSolSusVolEli;
                 decimal aux10 = Convert.ToDecimal(txtSolSusSec.Text) * (Convert.ToDecimal(nudFraVolSol.Value) / 100);
-                string sueltoAgua = String.Format("{0:#,#0.0}", aux10);
-                SolSusVolSec.Text = sueltoAgua;
+                string FSolSusVolSec = String.Format("{0:#,#0.0}", aux10);
+                SolSusVolSec.Text = FSolSusVolSec;
                 decimal aux11 = Convert.ToDecimal(txtSolSusVolAflu.Text) - Convert.ToDecimal(txtSolSusVolEli.Text) - Convert.ToDecimal(SolSusVolSec.Text);
                 string FSolSusLod = String.Format("{0:#,#0.0}", aux11);
                 txtSolSusLod.Text = FSolSusLod;
@@ -54,7 +54,7 @@ namespace _BalancedeMasa
                 decimal aux13 = Convert.ToDecimal(txtDBOSec.Text) * 1000 / Convert.ToDecimal(txtCauMed.Text);
                 string FconDBOSec = String.Format("{0:#,#0.0}", aux13);
                 txtConDBOSec.Text = FconDBOSec;
-                decimal aux14 = Convert.ToDecimal(txtCauMed.Text) * Convert.ToDecimal(nudDBOAfl.Value) / 1000;
+                decimal aux14 = Convert.ToDecimal(txtCauMed.Text) * Convert.ToDecimal(nudDBOEfl.Value) / 1000;
                 string FDBOTotEfl = String.Format("{0:#,#0.0}", aux14);
                 txtDBOTotEfl.Text = FDBOTotEfl;
                 decimal aux15 = Convert.ToDecimal(txtCauMed.Text) * Convert.ToDecimal(nudSolSus.Value) / 1000;
@@ -334,7 +334,7 @@ namespace _BalancedeMasa
                         btnNueDat.Visible = true;
                     }
                 }
-                this.botonesinabilitados(true);
+                this.BloqueaDatos(true);
             }
             catch (Exception ex)
             {
@@ -347,7 +347,7 @@ namespace _BalancedeMasa
         {
             try
             {
-                this.botonesinabilitados(false);
+                this.BloqueaDatos(false);
                 LimpiaTextBox(this);               
                 this.lblMsg.Visible = false;
             /*DANDO FORMATO A VAR CONTROL 1*/
@@ -365,7 +365,7 @@ namespace _BalancedeMasa
             /*DANDO FORMATO A VAR CONTROL 7*/
                 nudPesEsp.Value = 1;
             /*DANDO FORMATO A VAR CONTROL 8*/
-                nudDBOAfl.Value = 10;
+                nudDBOEfl.Value = 10;
             /*DANDO FORMATO A VAR CONTROL 9*/
                 nudSolSus.Value = 10;
             /*DANDO FORMATO A VAR CONTROL 10*/

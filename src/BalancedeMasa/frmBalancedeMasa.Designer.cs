@@ -38,7 +38,7 @@ namespace _BalancedeMasa
             nudConLodAct = Campo(tabPage1, 6, "Concentración del lodo activado (%)", Nud(3, 5, 3, 0, nudConLodAct_ValueChanged));
             nudTotLod = Campo(tabPage1, 7, "Sólidos totales del lodo (%)", Nud(4, 6, 4, 0, nudTotLod_ValueChanged));
             nudPesEsp = Campo(tabPage1, 8, "Peso específico del lodo", Nud(0, 100, 1, 2, nudPesEsp_ValueChanged));
-            nudDBOAfl = Campo(tabPage1, 9, "DBO del efluente (mg/L)", Nud(0, 75, 10, 0, nudDBOAfl_ValueChanged));
+            nudDBOEfl = Campo(tabPage1, 9, "DBO del efluente (mg/L)", Nud(0, 75, 10, 0, nudDBOEfl_ValueChanged));
             nudSolSus = Campo(tabPage1, 10, "SS del efluente (mg/L)", Nud(0, 75, 10, 0, nudSolSus_ValueChanged));
 
             // 2. Afluente

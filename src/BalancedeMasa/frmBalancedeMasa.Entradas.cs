@@ -38,7 +38,7 @@ namespace _BalancedeMasa
             btnCalcular.Enabled = true;
         }
 
-        private void nudDBOAfl_ValueChanged(object sender, EventArgs e)
+        private void nudDBOEfl_ValueChanged(object sender, EventArgs e)
         {
             btnCalcular.Enabled = true;
         }

@@ -60,7 +60,7 @@ namespace _BalancedeMasa
         private System.Windows.Forms.NumericUpDown nudPesEsp;
         private System.Windows.Forms.NumericUpDown nudTotLod;
         private System.Windows.Forms.NumericUpDown nudSolSus;
-        private System.Windows.Forms.NumericUpDown nudDBOAfl;
+        private System.Windows.Forms.NumericUpDown nudDBOEfl;
         private System.Windows.Forms.Label label67;
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.Label label19;
@@ -392,7 +392,7 @@ namespace _BalancedeMasa
                 totMensajes.SetToolTip(nudConLodPri, "Rango de [1 - 6]");
                 totMensajes.SetToolTip(nudConLodAct, "Rango de [3 - 5]");
                 totMensajes.SetToolTip(nudTotLod, "Rango de [4 - 6]");
-                totMensajes.SetToolTip(nudDBOAfl, "Rango de [0 - 75]");
+                totMensajes.SetToolTip(nudDBOEfl, "Rango de [0 - 75]");
                 totMensajes.SetToolTip(nudSolSus, "Rango de [0 - 75]");
                 totMensajes.SetToolTip(nudDBOEli, "Rango de [25 - 35]");
                 totMensajes.SetToolTip(nudSolEli, "Rango de [65 - 75]");
@@ -435,7 +435,7 @@ namespace _BalancedeMasa
 
         #region " Metodos "
 
-        private void botonesinabilitados(bool bandera)
+        private void BloqueaDatos(bool bandera)
         {
             txtCauMed.ReadOnly = bandera;
             nudDBOAflu.ReadOnly = bandera;
@@ -445,7 +445,7 @@ namespace _BalancedeMasa
             nudConLodAct.ReadOnly = bandera;
             nudTotLod.ReadOnly = bandera;
             nudPesEsp.ReadOnly = bandera;
-            nudDBOAfl.ReadOnly = bandera;
+            nudDBOEfl.ReadOnly = bandera;
             nudSolSus.ReadOnly = bandera;
             nudDBOEli.ReadOnly = bandera;
             nudSolEli.ReadOnly = bandera;
