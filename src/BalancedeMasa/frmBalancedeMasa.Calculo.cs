@@ -10,39 +10,39 @@ namespace _BalancedeMasa
             try
             {
                 btnCalcular.Enabled = false;
-                if (Convert.ToDecimal(txtCauMed.Text) < (Decimal)200)
+                if (Convert.ToDecimal(txtCauMed.Text) < 200)
                 {
                     MessageBox.Show("El valor de caudal debe ser mayor o igual a 200");
                     txtCauMed.Focus();
                 }
-                decimal aux1 = Convert.ToDecimal(txtCauMed.Text) * (Convert.ToDecimal(nudDBOAflu.Value) / 1000);
+                decimal aux1 = Convert.ToDecimal(txtCauMed.Text) * (nudDBOAflu.Value / 1000);
                 string FDBOAfl = String.Format("{0:#,#0.0}", aux1);
                 txtDBOAfl.Text = FDBOAfl;
-                decimal aux2 = Convert.ToDecimal(txtCauMed.Text) * (Convert.ToDecimal(nudAflSolSus.Value) / 1000);
+                decimal aux2 = Convert.ToDecimal(txtCauMed.Text) * (nudAflSolSus.Value / 1000);
                 string FSolSusAfl = String.Format("{0:#,#0.0}", aux2);
                 txtSolSusAfl.Text = FSolSusAfl;
                 decimal aux3 = Convert.ToDecimal(txtCauMed.Text) * (Convert.ToDecimal(txtSolSusDes.Text) / 1000);
                 string FSolSusAflDes = String.Format("{0:#,#0.0}", aux3);
                 txtSolSusAflDes.Text = FSolSusAflDes;
-                decimal aux4 = Convert.ToDecimal(txtDBOAfl.Text) * (Convert.ToDecimal(nudDBOEli.Value) / 100);
+                decimal aux4 = Convert.ToDecimal(txtDBOAfl.Text) * (nudDBOEli.Value / 100);
                 string FDBOEli = String.Format("{0:#,#0.0}", aux4);
                 txtDBOEli.Text = FDBOEli;
                 decimal aux5 = Convert.ToDecimal(txtDBOAfl.Text) - Convert.ToDecimal(txtDBOEli.Text);
                 string FDBOSec = String.Format("{0:#,#0.0}", aux5);
                 txtDBOSec.Text = FDBOSec;
-                decimal aux6 = Convert.ToDecimal(txtSolSusAflDes.Text) * (Convert.ToDecimal(nudSolEli.Value) / 100);
+                decimal aux6 = Convert.ToDecimal(txtSolSusAflDes.Text) * (nudSolEli.Value / 100);
                 string FSolSusEli = String.Format("{0:#,#0.0}", aux6);
                 txtSolSusEli.Text = FSolSusEli;
                 decimal aux7 = Convert.ToDecimal(txtSolSusAflDes.Text) - Convert.ToDecimal(txtSolSusEli.Text);
                 string FSolSusSec = String.Format("{0:#,#0.0}", aux7);
                 txtSolSusSec.Text = FSolSusSec;
-                decimal aux8 = Convert.ToDecimal(txtSolSusAfl.Text) * (Convert.ToDecimal(nudFraSolSus.Value) / 100);
+                decimal aux8 = Convert.ToDecimal(txtSolSusAfl.Text) * (nudFraSolSus.Value / 100);
                 string FSolSusVolAflu = String.Format("{0:#,#0.0}", aux8);
                 txtSolSusVolAflu.Text = FSolSusVolAflu;
-                decimal aux9 = (Convert.ToDecimal(txtSolSusAfl.Text) - Convert.ToDecimal(txtSolSusAflDes.Text)) * (Convert.ToDecimal(nudFraVolAre.Value) / 100);
+                decimal aux9 = (Convert.ToDecimal(txtSolSusAfl.Text) - Convert.ToDecimal(txtSolSusAflDes.Text)) * (nudFraVolAre.Value / 100);
                 string FSolSusVolEli = String.Format("{0:#,#0.0}", aux9);
                 txtSolSusVolEli.Text = FSolSusVolEli;
-                decimal aux10 = Convert.ToDecimal(txtSolSusSec.Text) * (Convert.ToDecimal(nudFraVolSol.Value) / 100);
+                decimal aux10 = Convert.ToDecimal(txtSolSusSec.Text) * (nudFraVolSol.Value / 100);
                 string FSolSusVolSec = String.Format("{0:#,#0.0}", aux10);
                 SolSusVolSec.Text = FSolSusVolSec;
                 decimal aux11 = Convert.ToDecimal(txtSolSusVolAflu.Text) - Convert.ToDecimal(txtSolSusVolEli.Text) - Convert.ToDecimal(SolSusVolSec.Text);
@@ -54,31 +54,31 @@ namespace _BalancedeMasa
                 decimal aux13 = Convert.ToDecimal(txtDBOSec.Text) * 1000 / Convert.ToDecimal(txtCauMed.Text);
                 string FconDBOSec = String.Format("{0:#,#0.0}", aux13);
                 txtConDBOSec.Text = FconDBOSec;
-                decimal aux14 = Convert.ToDecimal(txtCauMed.Text) * Convert.ToDecimal(nudDBOEfl.Value) / 1000;
+                decimal aux14 = Convert.ToDecimal(txtCauMed.Text) * nudDBOEfl.Value / 1000;
                 string FDBOTotEfl = String.Format("{0:#,#0.0}", aux14);
                 txtDBOTotEfl.Text = FDBOTotEfl;
-                decimal aux15 = Convert.ToDecimal(txtCauMed.Text) * Convert.ToDecimal(nudSolSus.Value) / 1000;
+                decimal aux15 = Convert.ToDecimal(txtCauMed.Text) * nudSolSus.Value / 1000;
                 string FSolSusTotEfl = String.Format("{0:#,#0.0}", aux15);
                 txtSolSusTotEfl.Text = FSolSusTotEfl;
-                decimal aux16 = Convert.ToDecimal(nudYObs.Value) * Convert.ToDecimal(txtCauMed.Text) * (Convert.ToDecimal(txtConDBOSec.Text) - Convert.ToDecimal(nudDBOSolEfl.Value)) / 1000;
+                decimal aux16 = nudYObs.Value * Convert.ToDecimal(txtCauMed.Text) * (Convert.ToDecimal(txtConDBOSec.Text) - nudDBOSolEfl.Value) / 1000;
                 string FmaSolVol = String.Format("{0:#,#0.0}", aux16);
                 txtMasSolVol.Text = FmaSolVol;
-                decimal aux17 = Convert.ToDecimal(txtMasSolVol.Text) / Convert.ToDecimal(nudFraVolSus.Value);
+                decimal aux17 = Convert.ToDecimal(txtMasSolVol.Text) / nudFraVolSus.Value;
                 string FSolVolPur = String.Format("{0:#,#0.0}", aux17);
                 txtSolVolPur.Text = FSolVolPur;
                 decimal aux18 = Convert.ToDecimal(txtSolVolPur.Text) - Convert.ToDecimal(txtSolSusTotEfl.Text);
                 string FcanLodEsp = String.Format("{0:#,#0.0}", aux18);
                 txtCanLodEsp.Text = FcanLodEsp;
-                decimal aux19 = Convert.ToDecimal(txtCanLodEsp.Text) * 1000 / Convert.ToDecimal(nudSolSusLiqMez.Value);
+                decimal aux19 = Convert.ToDecimal(txtCanLodEsp.Text) * 1000 / nudSolSusLiqMez.Value;
                 string FcauLodPur = String.Format("{0:#,#0.0}", aux19);
                 txtCauLodPur.Text = FcauLodPur;
-                decimal aux20 = Convert.ToDecimal(txtCanLodEsp.Text) * (Convert.ToDecimal(numRecSol.Value) / 100) / (1000 * (Convert.ToDecimal(nudConLod.Value) / 100));
+                decimal aux20 = Convert.ToDecimal(txtCanLodEsp.Text) * (numRecSol.Value / 100) / (1000 * (nudConLod.Value / 100));
                 string FCauLodEsp = String.Format("{0:#,#0.0}", aux20);
                 txtCauLodEsp.Text = FCauLodEsp;
                 decimal aux21 = Convert.ToDecimal(txtCauLodPur.Text) - Convert.ToDecimal(txtCauLodEsp.Text);
                 string FRecCabPla = String.Format("{0:#,#0.0}", aux21);
                 txtRecCabPla.Text = FRecCabPla;
-                decimal aux22 = Convert.ToDecimal(txtCanLodEsp.Text) * (Convert.ToDecimal(numRecSol.Value) / 100);
+                decimal aux22 = Convert.ToDecimal(txtCanLodEsp.Text) * (numRecSol.Value / 100);
                 string FSolSusAli = String.Format("{0:#,#0.0}", aux22);
                 txtSolSusAli.Text = FSolSusAli;
                 decimal aux23 = Convert.ToDecimal(txtCanLodEsp.Text) - Convert.ToDecimal(txtSolSusAli.Text);
@@ -87,43 +87,43 @@ namespace _BalancedeMasa
                 decimal aux24 = Convert.ToDecimal(txtSolSusRec.Text) * 1000 / Convert.ToDecimal(txtRecCabPla.Text);
                 string FDBORec = String.Format("{0:#,#0.0}", aux24);
                 txtDBORec.Text = FDBORec;
-                decimal aux25 = Convert.ToDecimal(txtDBORec.Text) * Convert.ToDecimal(0.65) * Convert.ToDecimal(1.42) * Convert.ToDecimal(0.68);
+                decimal aux25 = Convert.ToDecimal(txtDBORec.Text) * 0.65m * 1.42m * 0.68m;
                 string FDBOSolSus = String.Format("{0:#,#0.0}", aux25);
                 txtDBOSolSus.Text = FDBOSolSus;
-                decimal aux26 = Convert.ToDecimal(txtDBOSolSus.Text) + Convert.ToDecimal(nudDBOSolEfl.Value);
+                decimal aux26 = Convert.ToDecimal(txtDBOSolSus.Text) + nudDBOSolEfl.Value;
                 string FconDBOTot = String.Format("{0:#,#0.0}", aux26);
                 txtConDBOTot.Text = FconDBOTot;
                 decimal aux27 = Convert.ToDecimal(txtConDBOTot.Text) * Convert.ToDecimal(txtRecCabPla.Text) / 1000;
                 string FDBORecFin = String.Format("{0:#,#0.0}", aux27);
                 txtDBORecFin.Text = FDBORecFin;
-                decimal aux28 = Convert.ToDecimal(nudDBOSob.Value) / 10000;
+                decimal aux28 = nudDBOSob.Value / 10000;
                 string FDBOSob = String.Format("{0:#,#0.0}", aux28);
                 txtDBOSob.Text = FDBOSob;
-                decimal aux29 = Convert.ToDecimal(nudSolTot.Value) / 10000;
+                decimal aux29 = nudSolTot.Value / 10000;
                 string FSolTot = String.Format("{0:#,#0.0}", aux29);
                 txtSolTot.Text = FSolTot;
-                decimal aux30 = Convert.ToDecimal(nudSolTotLod.Value) / 10000;
+                decimal aux30 = nudSolTotLod.Value / 10000;
                 string FSolTotLod = String.Format("{0:#,#0.0}", aux30);
                 txtSolTotLod.Text = FSolTotLod;
                 decimal aux31 = Convert.ToDecimal(txtSolSusEli.Text) + Convert.ToDecimal(txtSolSusAli.Text);
                 string FSolTotEli = String.Format("{0:#,#0.0}", aux31);
                 txtSolTotEli.Text = FSolTotEli;
-                decimal aux32 = Convert.ToDecimal(txtSolSusEli.Text) / (Convert.ToDecimal(nudConLodPri.Value) / 100 * 1000) + Convert.ToDecimal(txtSolSusAli.Text) / (Convert.ToDecimal(nudConLodAct.Value) / 100 * 1000);
+                decimal aux32 = Convert.ToDecimal(txtSolSusEli.Text) / (nudConLodPri.Value / 100 * 1000) + Convert.ToDecimal(txtSolSusAli.Text) / (nudConLodAct.Value / 100 * 1000);
                 string FCauTot = String.Format("{0:#,#0.0}", aux32);
                 txtCauTot.Text = FCauTot;
-                decimal aux33 = Convert.ToDecimal(txtFracVol.Text) / 100 * Convert.ToDecimal(txtSolSusEli.Text) + Convert.ToDecimal(nudFraVolSus.Value) * Convert.ToDecimal(txtSolSusAli.Text);
+                decimal aux33 = Convert.ToDecimal(txtFracVol.Text) / 100 * Convert.ToDecimal(txtSolSusEli.Text) + nudFraVolSus.Value * Convert.ToDecimal(txtSolSusAli.Text);
                 string FSolVolTot = String.Format("{0:#,#0.0}", aux33);
                 txtSolVolTot.Text = FSolVolTot;
                 decimal aux34 = Convert.ToDecimal(txtSolVolTot.Text) / Convert.ToDecimal(txtSolTotEli.Text) * 100;
                 string FporSolVol = String.Format("{0:#,#0.0}", aux34);
                 txtPorSolVol.Text = FporSolVol;
-                decimal aux35 = Convert.ToDecimal(nudDesSol.Value) / 100 * Convert.ToDecimal(txtSolVolTot.Text);
+                decimal aux35 = nudDesSol.Value / 100 * Convert.ToDecimal(txtSolVolTot.Text);
                 string SolVolDes = String.Format("{0:#,#0.0}", aux35);
                 txtSolVolDes.Text = SolVolDes;
-                decimal aux36 = Convert.ToDecimal(txtSolSusEli.Text) / (Convert.ToDecimal(nudConLodPri.Value) / 100);
+                decimal aux36 = Convert.ToDecimal(txtSolSusEli.Text) / (nudConLodPri.Value / 100);
                 string FCauMasDig = String.Format("{0:#,#0.0}", aux36);
                 txtCauMasDig.Text = FCauMasDig;
-                decimal aux37 = Convert.ToDecimal(txtSolSusAli.Text) / (Convert.ToDecimal(nudConLod.Value) / 100);
+                decimal aux37 = Convert.ToDecimal(txtSolSusAli.Text) / (nudConLod.Value / 100);
                 string FPurLodAct = String.Format("{0:#,#0.0}", aux37);
                 txtPurLodAct.Text = FPurLodAct;
                 decimal aux38 = Convert.ToDecimal(txtCauMasDig.Text) + Convert.ToDecimal(txtPurLodAct.Text);
@@ -132,10 +132,10 @@ namespace _BalancedeMasa
                 decimal aux39 = Convert.ToDecimal(txtSolTotEli.Text) - Convert.ToDecimal(txtSolVolTot.Text);
                 string FSolFij = String.Format("{0:#,#0.0}", aux39);
                 txtSolFij.Text = FSolFij;
-                decimal aux40 = Convert.ToDecimal(txtSolFij.Text) + Convert.ToDecimal(nudDesSol.Value) / 100 * Convert.ToDecimal(txtSolVolTot.Text);
+                decimal aux40 = Convert.ToDecimal(txtSolFij.Text) + nudDesSol.Value / 100 * Convert.ToDecimal(txtSolVolTot.Text);
                 string FSolTotLodDig = String.Format("{0:#,#0.0}", aux40);
                 txtSolTotLodDig.Text = FSolTotLodDig;
-                decimal aux41 = Convert.ToDecimal(txtProdGas.Text) * (Convert.ToDecimal(nudDesSol.Value) / 100) * Convert.ToDecimal(txtSolVolTot.Text) * Convert.ToDecimal(txtDenGas.Text) * Convert.ToDecimal(txtPesVolAir.Text);
+                decimal aux41 = Convert.ToDecimal(txtProdGas.Text) * (nudDesSol.Value / 100) * Convert.ToDecimal(txtSolVolTot.Text) * Convert.ToDecimal(txtDenGas.Text) * Convert.ToDecimal(txtPesVolAir.Text);
                 string FProGas = String.Format("{0:#,#0.0}", aux41);
                 txtProGas.Text = FProGas;
                 txtrAli.Text = txtCauMasTot.Text;
@@ -161,16 +161,16 @@ namespace _BalancedeMasa
                 string FCauLodDig = String.Format("{0:#,#0.0}", aux45);
                 txtCauLodDig.Text = FCauLodDig;
                 txtCauRecCab.Text = txtCauSob.Text;
-                decimal aux46 = Convert.ToDecimal(txtCauRecCab.Text) * (Convert.ToDecimal(nudDBOSob.Value) / 1000);
+                decimal aux46 = Convert.ToDecimal(txtCauRecCab.Text) * (nudDBOSob.Value / 1000);
                 string FCauRecDBO = String.Format("{0:#,#0.0}", aux46);
                 txtCauRecDBO.Text = FCauRecDBO;
-                decimal aux47 = Convert.ToDecimal(txtCauRecCab.Text) * (Convert.ToDecimal(nudSolTot.Value) / 1000);
+                decimal aux47 = Convert.ToDecimal(txtCauRecCab.Text) * (nudSolTot.Value / 1000);
                 string FCauRecSol = String.Format("{0:#,#0.0}", aux47);
                 txtCauRecSol.Text = FCauRecSol;
-                decimal aux48 = Convert.ToDecimal(txtSolDig.Text) * (Convert.ToDecimal(nudCapSol.Value) / 100);
+                decimal aux48 = Convert.ToDecimal(txtSolDig.Text) * (nudCapSol.Value / 100);
                 string FsolTor = String.Format("{0:#,#0.0}", aux48);
                 txtSolTor.Text = FsolTor;
-                decimal aux49 = Convert.ToDecimal(txtSolTor.Text) / (Convert.ToDecimal(nudTorLod.Value) / 100 * 1000 * Convert.ToDecimal(txtDenRelLod.Text));
+                decimal aux49 = Convert.ToDecimal(txtSolTor.Text) / (nudTorLod.Value / 100 * 1000 * Convert.ToDecimal(txtDenRelLod.Text));
                 string FvolTor = String.Format("{0:#,#0.0}", aux49);
                 txtVolTor.Text = FvolTor;
                 decimal aux50 = Convert.ToDecimal(txtCauLodDig.Text) - Convert.ToDecimal(txtVolTor.Text);
@@ -179,7 +179,7 @@ namespace _BalancedeMasa
                 decimal aux51 = Convert.ToDecimal(txtDBOFilLod.Text) * (Convert.ToDecimal(txtCauFil.Text)/ 1000);
                 string FDBOFil = String.Format("{0:#,#0.0}", aux51);
                 txtDBOFil.Text = FDBOFil;
-                decimal aux52 = Convert.ToDecimal(txtSolDig.Text) * (1-(Convert.ToDecimal(nudCapSol.Value) / 100));
+                decimal aux52 = Convert.ToDecimal(txtSolDig.Text) * (1-(nudCapSol.Value / 100));
                 string FSolSusFil = String.Format("{0:#,#0.0}", aux52);
                 txtSolSusFil.Text = FSolSusFil;
                 txtEspCau.Text = txtRecCabPla.Text;
@@ -236,11 +236,11 @@ namespace _BalancedeMasa
                 decimal auxCauMed = Convert.ToDecimal(txtSumCau.Text) + oCauMed;
                 decimal auxDBOAfl = Convert.ToDecimal(txtSumDBO.Text) + oDBOAfl;
                 decimal auxSolSusAfl = Convert.ToDecimal(txtSumSol.Text) + oSolSusAfl;
-                decimal aux1 = Convert.ToDecimal(auxDBOAfl * 1000 / auxCauMed);
+                decimal aux1 = auxDBOAfl * 1000 / auxCauMed;
                 nudDBOAflu.Value = aux1;
-                decimal aux2 = Convert.ToDecimal(auxSolSusAfl * 1000 / auxCauMed);
+                decimal aux2 = auxSolSusAfl * 1000 / auxCauMed;
                 nudAflSolSus.Value = aux2;
-                decimal aux3 = Convert.ToDecimal(nudAflSolSus.Value) - Convert.ToDecimal(0.1) * Convert.ToDecimal(nudAflSolSus.Value);
+                decimal aux3 = nudAflSolSus.Value - 0.1m * nudAflSolSus.Value;
                 string Fsol1 = String.Format("{0:#,#0.0}", aux3);
                 txtSolSusDes.Text = Fsol1;
                 decimal aux4 = auxCauMed;
@@ -355,7 +355,7 @@ namespace _BalancedeMasa
             /*DANDO FORMATO A VAR CONTROL 2*/
                 nudAflSolSus.Value = 100;
             /*DANDO FORMATO A VAR CONTROL 3*/
-                nudCanAre.Value = Convert.ToDecimal(0.0075);
+                nudCanAre.Value = 0.0075m;
             /*DANDO FORMATO A VAR CONTROL 4*/
                 nudConLodPri.Value = 1;
             /*DANDO FORMATO A VAR CONTROL 5*/
@@ -381,9 +381,9 @@ namespace _BalancedeMasa
             /*DANDO FORMATO A VAR CONTROL 15*/
                 nudSolSusLiqMez.Value = 2000;
             /*DANDO FORMATO A VAR CONTROL 16*/
-                nudFraVolSus.Value = Convert.ToDecimal(0.75);
+                nudFraVolSus.Value = 0.75m;
             /*DANDO FORMATO A VAR CONTROL 17*/
-                nudYObs.Value = Convert.ToDecimal(0.3);
+                nudYObs.Value = 0.3m;
             /*DANDO FORMATO A VAR CONTROL 18*/
                 nudDBOSolEfl.Value = 5;
             /*DANDO FORMATO A VAR CONTROL 19*/
@@ -391,7 +391,7 @@ namespace _BalancedeMasa
             /*DANDO FORMATO A VAR CONTROL 20*/
                 numRecSol.Value = 85;
             /*DANDO FORMATO A VAR CONTROL 21*/
-                numPesEspEsp.Value = Convert.ToDecimal(0.9);
+                numPesEspEsp.Value = 0.9m;
             /*DANDO FORMATO A VAR CONTROL 22*/
                 nudTieRet.Value = 8;
             /*DANDO FORMATO A VAR CONTROL 23*/
@@ -421,7 +421,7 @@ namespace _BalancedeMasa
                 txtpFilDBO.Text = Convert.ToString(0);
                 txtpFilSol.Text = Convert.ToString(0);
                 txtIteraciones.Text = Convert.ToString(0);
-                decimal ax = Convert.ToDecimal(nudAflSolSus.Value) - Convert.ToDecimal(nudAflSolSus.Value) * Convert.ToDecimal(0.1);
+                decimal ax = nudAflSolSus.Value - nudAflSolSus.Value * 0.1m;
                 string Fsol = String.Format("{0:#,#0.0}", ax);
                 txtSolSusDes.Text = Fsol;
                 btnCalcular.Visible = true;

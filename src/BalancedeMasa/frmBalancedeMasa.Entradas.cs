@@ -8,7 +8,7 @@ namespace _BalancedeMasa
         private void nudAflSolSus_ValueChanged(object sender, EventArgs e)
         {
             btnCalcular.Enabled = true;
-            decimal result = (Convert.ToDecimal(nudAflSolSus.Value) - (Convert.ToDecimal(nudAflSolSus.Value) * Convert.ToDecimal(0.100f)));
+            decimal result = (nudAflSolSus.Value - (nudAflSolSus.Value * 0.1m));
             string strResult = string.Format("{0:#,#0.0}", result);
             txtSolSusDes.Text = strResult;
         }

@@ -415,7 +415,7 @@ namespace _BalancedeMasa
                 totMensajes.SetToolTip(nudCapSol, "Rango de [90 - 95]");
                 #endregion
 
-                decimal iSolSus = Convert.ToDecimal(nudAflSolSus.Value) - (Convert.ToDecimal(nudAflSolSus.Value) * Convert.ToDecimal(0.1));
+                decimal iSolSus = nudAflSolSus.Value - (nudAflSolSus.Value * 0.1m);
                 string formatSolSus = String.Format("{0:#,#0.0}", iSolSus);
                 this.txtSolSusDes.Text = formatSolSus;
             }
