@@ -223,8 +223,7 @@ namespace _BalancedeMasa
         {
             try
             {
-                decimal ite = Convert.ToDecimal(fil);
-                string Fite = String.Format("{0:#,#0}", ite);
+                string Fite = String.Format("{0:#,#0}", fil);
                 txtIteraciones.Text = Fite;
                 if (fil == 1)
                 {                    
@@ -236,15 +235,12 @@ namespace _BalancedeMasa
                 decimal auxCauMed = Convert.ToDecimal(txtSumCau.Text) + oCauMed;
                 decimal auxDBOAfl = Convert.ToDecimal(txtSumDBO.Text) + oDBOAfl;
                 decimal auxSolSusAfl = Convert.ToDecimal(txtSumSol.Text) + oSolSusAfl;
-                decimal aux1 = auxDBOAfl * 1000 / auxCauMed;
-                nudDBOAflu.Value = aux1;
-                decimal aux2 = auxSolSusAfl * 1000 / auxCauMed;
-                nudAflSolSus.Value = aux2;
+                nudDBOAflu.Value = auxDBOAfl * 1000 / auxCauMed;
+                nudAflSolSus.Value = auxSolSusAfl * 1000 / auxCauMed;
                 decimal aux3 = nudAflSolSus.Value - 0.1m * nudAflSolSus.Value;
                 string Fsol1 = String.Format("{0:#,#0.0}", aux3);
                 txtSolSusDes.Text = Fsol1;
-                decimal aux4 = auxCauMed;
-                string Fcaumed = String.Format("{0:#,#0.0}", aux4);
+                string Fcaumed = String.Format("{0:#,#0.0}", auxCauMed);
                 txtCauMed.Text = Fcaumed; //Almacena
                 btnCalcular.PerformClick();
                 datos[fil, 1] = Convert.ToDecimal(txtEspCau.Text);
@@ -263,19 +259,16 @@ namespace _BalancedeMasa
                     EspDBO = ((datos[fil, 2] - datos[fil - 1, 2]) / datos[fil - 1, 2]) * 100;
                     EspSol = ((datos[fil, 3] - datos[fil - 1, 3]) / datos[fil - 1, 3]) * 100;
 /*DANDO FORMATO A VAR PORCENTAJE 1 */
-                    decimal porcentaje = Convert.ToDecimal(EspCau);
-                    string FpEspCau = String.Format("{0:#,#0.00}", porcentaje);
+                    string FpEspCau = String.Format("{0:#,#0.00}", EspCau);
                     txtpEspCau.Text = FpEspCau;
 
 
 /*DANDO FORMATO A VAR PORCENTAJE 3 */
-                    decimal aux56 = Convert.ToDecimal(EspDBO);
-                    string FpEspDBO = String.Format("{0:#,#0.00}", aux56);
+                    string FpEspDBO = String.Format("{0:#,#0.00}", EspDBO);
                     txtpEspDBO.Text = FpEspDBO;
 
 /*DANDO FORMATO A VAR PORCENTAJE 5 */
-                    decimal aux57 = Convert.ToDecimal(EspSol);
-                    string FpEspSol = String.Format("{0:#,#0.00}", aux57);
+                    string FpEspSol = String.Format("{0:#,#0.00}", EspSol);
                     txtpEspSol.Text = FpEspSol;
 
                     SobCau = ((datos[fil, 4] - datos[fil - 1, 4]) / datos[fil - 1, 4]) * 100;
@@ -283,19 +276,16 @@ namespace _BalancedeMasa
                     SobSol = ((datos[fil, 6] - datos[fil - 1, 6]) / datos[fil - 1, 6]) * 100;
 
 /*DANDO FORMATO A VAR PORCENTAJE 1 */
-                    decimal aux58 = Convert.ToDecimal(SobCau);
-                    string FpSobCau = String.Format("{0:#,#0.00}", aux58);
+                    string FpSobCau = String.Format("{0:#,#0.00}", SobCau);
                     txtpSobCau.Text = FpSobCau;
 
 
 /*DANDO FORMATO A VAR PORCENTAJE 3 */
-                    decimal aux59 = Convert.ToDecimal(SobDBO);
-                    string FpSobDBO = String.Format("{0:#,#0.00}", aux59);
+                    string FpSobDBO = String.Format("{0:#,#0.00}", SobDBO);
                     txtpSobDBO.Text = FpSobDBO;
 
 /*DANDO FORMATO A VAR PORCENTAJE 5 */
-                    decimal aux60 = Convert.ToDecimal(SobSol);
-                    string FpSobSol = String.Format("{0:#,#0.00}", aux60);
+                    string FpSobSol = String.Format("{0:#,#0.00}", SobSol);
                     txtpSobSol.Text = FpSobSol;
 
                     FilCau = ((datos[fil, 7] - datos[fil - 1, 7]) / datos[fil - 1, 7]) * 100;
@@ -303,19 +293,16 @@ namespace _BalancedeMasa
                     FilSol = ((datos[fil, 9] - datos[fil - 1, 9]) / datos[fil - 1, 9]) * 100;
 
 /*DANDO FORMATO A VAR PORCENTAJE 1 */
-                    decimal aux61 = Convert.ToDecimal(FilCau);
-                    string FpFilCau = String.Format("{0:#,#0.00}", aux61);
+                    string FpFilCau = String.Format("{0:#,#0.00}", FilCau);
                     txtpFilCau.Text = FpFilCau;
 
 
 /*DANDO FORMATO A VAR PORCENTAJE 3 */
-                    decimal aux62 = Convert.ToDecimal(FilDBO);
-                    string FpFilDBO = String.Format("{0:#,#0.00}", aux62);
+                    string FpFilDBO = String.Format("{0:#,#0.00}", FilDBO);
                     txtpFilDBO.Text = FpFilDBO;
 
 /*DANDO FORMATO A VAR PORCENTAJE 5 */
-                    decimal aux63 = Convert.ToDecimal(FilSol);
-                    string FpFilSol = String.Format("{0:#,#0.00}", aux63);
+                    string FpFilSol = String.Format("{0:#,#0.00}", FilSol);
                     txtpFilSol.Text = FpFilSol;
 
                     if (EspCau < 0 || EspDBO < 0 || EspSol < 0 || SobCau < 0 || SobDBO < 0 || SobSol < 0 || FilCau < 0 || FilDBO < 0 || FilSol < 0)
@@ -325,9 +312,9 @@ namespace _BalancedeMasa
                     }
                     
 /*DANDO FORMATO A VAR TOLERANCIA */
-                    decimal aux64 = Convert.ToDecimal(5);
+                    decimal tolerancia = 5;
                     // Aqui se hace la comparacion de los datos
-                    if (EspCau < Convert.ToDecimal(aux64) & EspDBO < Convert.ToDecimal(aux64) & EspSol < Convert.ToDecimal(aux64) & SobCau < Convert.ToDecimal(aux64) & SobDBO < Convert.ToDecimal(aux64) & SobSol < Convert.ToDecimal(aux64) & FilCau < Convert.ToDecimal(aux64) & FilDBO < Convert.ToDecimal(aux64) & FilSol < Convert.ToDecimal(aux64))
+                    if (EspCau < tolerancia & EspDBO < tolerancia & EspSol < tolerancia & SobCau < tolerancia & SobDBO < tolerancia & SobSol < tolerancia & FilCau < tolerancia & FilDBO < tolerancia & FilSol < tolerancia)
                     {
                         btnSigIter.Visible = false;
                         btnCalcular.Visible = false;
