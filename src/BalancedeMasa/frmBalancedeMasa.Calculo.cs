@@ -258,50 +258,30 @@ namespace _BalancedeMasa
                     EspCau = ((datos[fil, 1] - datos[fil - 1, 1]) / datos[fil - 1, 1]) * 100;
                     EspDBO = ((datos[fil, 2] - datos[fil - 1, 2]) / datos[fil - 1, 2]) * 100;
                     EspSol = ((datos[fil, 3] - datos[fil - 1, 3]) / datos[fil - 1, 3]) * 100;
-/*DANDO FORMATO A VAR PORCENTAJE 1 */
                     string FpEspCau = String.Format("{0:#,#0.00}", EspCau);
                     txtpEspCau.Text = FpEspCau;
-
-
-/*DANDO FORMATO A VAR PORCENTAJE 3 */
                     string FpEspDBO = String.Format("{0:#,#0.00}", EspDBO);
                     txtpEspDBO.Text = FpEspDBO;
-
-/*DANDO FORMATO A VAR PORCENTAJE 5 */
                     string FpEspSol = String.Format("{0:#,#0.00}", EspSol);
                     txtpEspSol.Text = FpEspSol;
 
                     SobCau = ((datos[fil, 4] - datos[fil - 1, 4]) / datos[fil - 1, 4]) * 100;
                     SobDBO = ((datos[fil, 5] - datos[fil - 1, 5]) / datos[fil - 1, 5]) * 100;
                     SobSol = ((datos[fil, 6] - datos[fil - 1, 6]) / datos[fil - 1, 6]) * 100;
-
-/*DANDO FORMATO A VAR PORCENTAJE 1 */
                     string FpSobCau = String.Format("{0:#,#0.00}", SobCau);
                     txtpSobCau.Text = FpSobCau;
-
-
-/*DANDO FORMATO A VAR PORCENTAJE 3 */
                     string FpSobDBO = String.Format("{0:#,#0.00}", SobDBO);
                     txtpSobDBO.Text = FpSobDBO;
-
-/*DANDO FORMATO A VAR PORCENTAJE 5 */
                     string FpSobSol = String.Format("{0:#,#0.00}", SobSol);
                     txtpSobSol.Text = FpSobSol;
 
                     FilCau = ((datos[fil, 7] - datos[fil - 1, 7]) / datos[fil - 1, 7]) * 100;
                     FilDBO = ((datos[fil, 8] - datos[fil - 1, 8]) / datos[fil - 1, 8]) * 100;
                     FilSol = ((datos[fil, 9] - datos[fil - 1, 9]) / datos[fil - 1, 9]) * 100;
-
-/*DANDO FORMATO A VAR PORCENTAJE 1 */
                     string FpFilCau = String.Format("{0:#,#0.00}", FilCau);
                     txtpFilCau.Text = FpFilCau;
-
-
-/*DANDO FORMATO A VAR PORCENTAJE 3 */
                     string FpFilDBO = String.Format("{0:#,#0.00}", FilDBO);
                     txtpFilDBO.Text = FpFilDBO;
-
-/*DANDO FORMATO A VAR PORCENTAJE 5 */
                     string FpFilSol = String.Format("{0:#,#0.00}", FilSol);
                     txtpFilSol.Text = FpFilSol;
 
@@ -311,7 +291,6 @@ namespace _BalancedeMasa
                         this.lblMsg.Text = "Datos incorrectos en el diseño";
                     }
                     
-/*DANDO FORMATO A VAR TOLERANCIA */
                     decimal tolerancia = 5;
                     // Aqui se hace la comparacion de los datos
                     if (EspCau < tolerancia & EspDBO < tolerancia & EspSol < tolerancia & SobCau < tolerancia & SobDBO < tolerancia & SobSol < tolerancia & FilCau < tolerancia & FilDBO < tolerancia & FilSol < tolerancia)
