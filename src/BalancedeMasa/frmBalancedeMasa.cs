@@ -369,7 +369,7 @@ namespace _BalancedeMasa
         #endregion
 
         #region " Procesos "
-        public string aAyuda = Application.StartupPath + @"\\ptar.chm";        
+        public string aAyuda = Application.StartupPath + @"\ptar.chm";        
   
         decimal[,] datos = new decimal[100, 10];
         private int fil = 1;
